@@ -45,6 +45,10 @@ namespace Geometry
 			LoadMemberData(p.X, p.Y, p.Z, p.T, p.StrokeID, p.Features);
 		}
 
+		public Point Clone(){
+			return new Point(this);
+		}
+
 		private void LoadMemberData(double x, double y, double z, double t, int strokeID, Dictionary<string, double> features){
 			X = x;
 			Y = y;

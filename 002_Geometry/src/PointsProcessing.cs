@@ -78,7 +78,7 @@ namespace Geometry {
 		/// </summary>
 		/// <param name="points">Points.</param>
 		/// <returns>Length.</returns>
-		public static float GetLength(Point[] points)
+		public static double GetLength(Point[] points)
 		{
 			// For an empty array right is -1, so the loop never runs and the length is 0.
 			return GetLength(points, 0, points.Length-1);
@@ -90,9 +90,9 @@ namespace Geometry {
 		/// <param name="left">Start point index.</param>
 		/// <param name="right">End point index.</param>
 		/// <returns>Length.</returns>
-		public static float GetLength(Point[] points, int left, int right)
+		public static double GetLength(Point[] points, int left, int right)
 		{
-			float d = 0.0f;
+			double d = 0.0;
 			// Sums segments from left up to right, both indices included, so left equal to right
 			// gives 0.
 			for (int i=left; i<right; i++)
@@ -106,10 +106,10 @@ namespace Geometry {
 		/// </summary>
 		/// <param name="points">Points.</param>
 		/// <returns>Elapsed time.</returns>
-		public static float GetTime(Point[] points)
+		public static double GetTime(Point[] points)
 		{
 			if (points.Length == 0)
-				return 0.0f;
+				return 0.0;
 			else
 				return (points[points.Length-1].T - points[0].T);
 		}
@@ -119,12 +119,12 @@ namespace Geometry {
 		/// Computes the average speed of the stroke = Length / Time.
 		/// </summary>
 		/// <param name="points">Stroke points.</param>
-		public static float GetSpeed(Point[] points)
+		public static double GetSpeed(Point[] points)
 		{
 			// A stroke whose first and last times are equal still divides by zero, giving infinity
 			// or NaN.
 			if (points.Length == 0)
-				return 0.0f;
+				return 0.0;
 			else
 				return GetLength(points)/GetTime(points);
 		}
@@ -141,15 +141,15 @@ namespace Geometry {
 		/// </summary>
 		/// <param name="points">Points.</param>
 		/// <returns>Acceleration.</returns>
-		public static float GetAcceleration(Point[] points)
+		public static double GetAcceleration(Point[] points)
 		{
 			// Resampling into 10 segments gives 11 points, so i runs over indices 2 to 8 (seven
 			// terms).
 			Point[] ps = SampleEqualLength(points, 10);
-			float acc = 0.0f;
+			double acc = 0.0;
 			for (int i=2; i<ps.Length-2; i++) {
-				float v1 = Measurements.EuclideanDistance(ps[i-2], ps[i])/(ps[i].T - ps[i-2].T);
-				float v2 = Measurements.EuclideanDistance(ps[i+2], ps[i])/(ps[i+2].T - ps[i].T);
+				double v1 = Measurements.EuclideanDistance(ps[i-2], ps[i])/(ps[i].T - ps[i-2].T);
+				double v2 = Measurements.EuclideanDistance(ps[i+2], ps[i])/(ps[i+2].T - ps[i].T);
 				// The change in speed is divided by the time between the immediate neighbours i-1
 				// and i+1. The speeds themselves are taken over the two-step spans.
 				acc += Math.Abs((v2-v1)/(ps[i+1].T - ps[i-1].T));
@@ -181,16 +181,16 @@ namespace Geometry {
 				return new Point[0];
 			}
 			// Compute the total length.
-			float TotalLength = GetLength(points);
-			float SegLength = TotalLength / numSegments;
+			double TotalLength = GetLength(points);
+			double SegLength = TotalLength / numSegments;
 			Point[] newPoints = new Point[numSegments+1];
 			// Build the first point.
 			int j = 0;
 			newPoints[j++] = points[0].Clone();				
-			float currTotal = 0.0f;
+			double currTotal = 0.0;
 			for (int i=1; i<points.Length; i++) {
 				// Process with currPoint and prevPoint.
-				float segDist = Measurements.EuclideanDistance(points[i-1], points[i]);
+				double segDist = Measurements.EuclideanDistance(points[i-1], points[i]);
 				if (currTotal + segDist < SegLength) {
 					currTotal += segDist;
 				}
@@ -203,16 +203,16 @@ namespace Geometry {
 					while (currTotal + segDist >= SegLength) {
 						// Insert new point.
 						// Don't forget the time component.
-						float ratio = (float)(SegLength-currTotal)/segDist;
+						double ratio = (SegLength-currTotal)/segDist;
 						// Clamping keeps the interpolated point on the segment even when float
 						// rounding makes the ratio fall slightly outside 0..1.
 						if (ratio < 0.0)
-							ratio = 0.0f;
+							ratio = 0.0;
 						if (ratio > 1.0)
-							ratio = 1.0f;
-						newPoints[j++] = (1.0f-ratio)*srcPoint + ratio*points[i];
-						segDist = currTotal + segDist - (float)SegLength;
-						currTotal = 0.0f;
+							ratio = 1.0;
+						newPoints[j++] = (1.0-ratio)*srcPoint + ratio*points[i];
+						segDist = currTotal + segDist - SegLength;
+						currTotal = 0.0;
 						srcPoint = newPoints[j-1];
 					}
 					currTotal = segDist;
@@ -225,6 +225,19 @@ namespace Geometry {
 			// Set last point.
 			newPoints[j++] = points[points.Length-1].Clone();
 			return newPoints;
+		}
+		#endregion
+		#region Normalize
+		/// <summary>
+		/// Scales the points into [0, 1] with one factor for all axes, then moves their center of
+		/// gravity to the origin, so every coordinate lies in [-1, 1].
+		/// </summary>
+		/// <param name="points">Points.</param>
+		/// <returns>Normalized points.</returns>
+		public static Point[] Normalize(Point[] points)
+		{
+			Point[] scaled = PointSet.Scale(points);
+			return PointSet.TranslateBy(scaled, GetCenterOfGravity(scaled));
 		}
 		#endregion
 	}
