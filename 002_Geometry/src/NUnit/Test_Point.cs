@@ -430,7 +430,6 @@ namespace Geometry.NUnit
         }
 
         [Test]
-        [ExpectedException(typeof(DivideByZeroException))]
         public void Operator_Divide_Scalar_DivideByZeroException()
         {
             Point point1 = new Point(10, 20, 30, 11234, 6);
@@ -443,16 +442,19 @@ namespace Geometry.NUnit
             // never run.
             float value = (float)1e-6;
 
-            Point point = point1 / value;
+            Assert.Throws<DivideByZeroException>(() =>
+            {
+                Point point = point1 / value;
 
-            Assert.AreEqual(10, point1.Features.Count);
+                Assert.AreEqual(10, point1.Features.Count);
 
-            Assert.AreEqual(1, point.X);
-            Assert.AreEqual(2, point.Y);
-            Assert.AreEqual(3, point.Z);
-            Assert.AreEqual(11234, point.T);
-            Assert.AreEqual(6, point.StrokeID);
-            Assert.AreEqual(0, point.Features.Count);
+                Assert.AreEqual(1, point.X);
+                Assert.AreEqual(2, point.Y);
+                Assert.AreEqual(3, point.Z);
+                Assert.AreEqual(11234, point.T);
+                Assert.AreEqual(6, point.StrokeID);
+                Assert.AreEqual(0, point.Features.Count);
+            });
         }
 
 

@@ -138,14 +138,16 @@ namespace Geometry.NUnit
         }
 
         [Test]
-        [ExpectedException(typeof(DivideByZeroException))]
         public void Operation_Divide_Scalar_DivideByZeroException()
         {
             Vector v = new Vector(new Point(10, 20, 30), new Point(50, 70, 90));
             // A float 1e-6 still counts as "zero"; raising the threshold above 5 would break the
             // valid-division case.
             float value = (float)1e-6;
-            Vector vector = v / value;
+            Assert.Throws<DivideByZeroException>(() =>
+            {
+                Vector vector = v / value;
+            });
         }
 
         [Test]
@@ -198,10 +200,9 @@ namespace Geometry.NUnit
         }
 
         [Test]
-        [ExpectedException(typeof(DivideByZeroException))]
         public void Operation_Normalize_DivideByZeroException()
         {
-            Vector.Normalize(new Vector(new Point(0, 0, 0)));
+            Assert.Throws<DivideByZeroException>(() => Vector.Normalize(new Vector(new Point(0, 0, 0))));
         }
 
     }
