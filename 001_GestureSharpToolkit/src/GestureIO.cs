@@ -13,7 +13,7 @@ namespace GestureSharpToolkit
     public class GestureIO
     {
         /// <summary>
-        /// Shared by every caller; an empty value makes dataset paths start with a backslash.
+        /// Shared by every caller; an empty value makes dataset paths relative to the working folder.
         /// </summary>
         private static string m_folder = "";
 
@@ -36,9 +36,9 @@ namespace GestureSharpToolkit
 
         private static string GetFullPathForDataset(string datasetName)
         {
-            // The name gets the folder and an ".xml" suffix, so "P1\\circle" maps to
-            // "Folder\\P1\\circle.xml".
-            return $"{Folder}\\{datasetName}.xml";
+            // The name gets the folder and an ".xml" suffix, so "P1/circle" maps to
+            // "Folder/P1/circle.xml".
+            return Path.Combine(Folder, $"{datasetName}.xml");
         }
 
         public static List<Gesture> Read(string fileName)
@@ -107,7 +107,7 @@ namespace GestureSharpToolkit
                 // so ids stay stable under filtering.
                 if (types == null || types.Contains(set.Gestures[i]))
                 {
-                    var gesturesI = Read(set.Folder + "\\" + participant + "\\" + set.Gestures[i]);
+                    var gesturesI = Read(Path.Combine(set.Folder, participant, set.Gestures[i]));
 
                     // guardar id de gesto para facilitar clasificacion
                     foreach (var g in gesturesI)
