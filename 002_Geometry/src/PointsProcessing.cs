@@ -154,9 +154,7 @@ namespace Geometry {
 				// and i+1. The speeds themselves are taken over the two-step spans.
 				acc += Math.Abs((v2-v1)/(ps[i+1].T - ps[i-1].T));
 			}
-			// Divides by Length - 2, which is 9 for 11 points, while only Length - 4 = 7 terms
-			// were summed.
-			acc /= (ps.Length - 4 + 2);
+			acc /= (ps.Length - 4);
 			return acc;
 		}
 		#endregion
@@ -211,6 +209,7 @@ namespace Geometry {
 						if (ratio > 1.0)
 							ratio = 1.0;
 						newPoints[j++] = (1.0-ratio)*srcPoint + ratio*points[i];
+						newPoints[j-1].T = (1.0-ratio)*srcPoint.T + ratio*points[i].T;
 						segDist = currTotal + segDist - SegLength;
 						currTotal = 0.0;
 						srcPoint = newPoints[j-1];
