@@ -276,5 +276,22 @@ namespace Geometry.NUnit
       Assert.AreEqual(198, samples[1].Y);
       Assert.AreEqual(297, samples[1].Z);
     }
+
+    [Test]
+    public void SpeedAndAcceleration()
+    {
+      // Eleven points one unit apart, whose speed goes from 1 to 2 after the fifth point.
+      double[] times = { 0, 1, 2, 3, 4, 5, 5.5, 6, 6.5, 7, 7.5 };
+      Point[] ova = new Point[times.Length];
+      for (int i = 0; i < times.Length; i++)
+        ova[i] = new Point(i, 0, 0, times[i]);
+      Assert.AreEqual(10 / 7.5, PointsProcessing.GetSpeed(ova), 1e-12);
+      // Resampling into 10 pieces gives the same points back, times included.
+      Point[] samples = PointsProcessing.SampleEqualLength(ova, 10);
+      for (int i = 0; i < times.Length; i++)
+        Assert.AreEqual(times[i], samples[i].T, 1e-12);
+      // The terms of indices 2 to 8 are 0, 0, 1/6, 2/3, 2/3, 0, 0, and their mean is taken.
+      Assert.AreEqual(1.5 / 7, PointsProcessing.GetAcceleration(ova), 1e-12);
+    }
   }
 }
