@@ -5,7 +5,10 @@ namespace Geometry.NUnit
   [TestFixture]
   public class Test_Function2DAlignment
   {
-    private static Function2D Curve(params double[] xy)
+    /// <summary>
+    /// A function from its samples given as x, y pairs.
+    /// </summary>
+    internal static Function2D Curve(params double[] xy)
     {
       Function2D f = new Function2D(xy.Length / 2);
       for (int i = 0; i < xy.Length; i += 2)

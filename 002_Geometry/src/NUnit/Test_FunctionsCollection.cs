@@ -45,23 +45,15 @@ namespace Geometry.NUnit {
             }
         }
 
-        private static Function2D Curve(double[] x, double[] y) {
-            Function2D f = new Function2D(x.Length);
-            for (int i = 0; i < x.Length; i++)
-                f.Add(x[i], y[i]);
-            return f;
-        }
-
         /// <summary>
         /// The curve with the least alignment cost against the others is the reference.
         /// </summary>
         [Test]
         public void PerformAverage_Reference() {
-            double[] x = { 0, 1, 2, 3 };
             Functions2DCollection coll = new Functions2DCollection();
-            coll.Add(Curve(x, new double[] { 0, 1, 2, 3 }));
-            coll.Add(Curve(x, new double[] { 4, 5, 6, 7 }));
-            coll.Add(Curve(x, new double[] { 2, 3, 4, 5 }));
+            coll.Add(Test_Function2DAlignment.Curve(0, 0, 1, 1, 2, 2, 3, 3));
+            coll.Add(Test_Function2DAlignment.Curve(0, 4, 1, 5, 2, 6, 3, 7));
+            coll.Add(Test_Function2DAlignment.Curve(0, 2, 1, 3, 2, 4, 3, 5));
             Function2D avg = null, stdev = null;
             Assert.AreEqual(2, coll.PerformAverage(ref avg, ref stdev, false));
         }
@@ -71,15 +63,13 @@ namespace Geometry.NUnit {
         /// </summary>
         [Test]
         public void PerformAverage_AlikeCurves() {
-            double[] x = { 3, 2, 1, 0 };
-            double[] y = { 0, 1, 4, 9 };
             Functions2DCollection coll = new Functions2DCollection();
             for (int i = 0; i < 3; i++)
-                coll.Add(Curve(x, y));
+                coll.Add(Test_Function2DAlignment.Curve(3, 0, 2, 1, 1, 4, 0, 9));
             Function2D avg = null, stdev = null;
             Assert.AreEqual(0, coll.PerformAverage(ref avg, ref stdev, false));
-            CollectionAssert.AreEqual(x, avg.x);
-            CollectionAssert.AreEqual(y, avg.y);
+            CollectionAssert.AreEqual(new double[] { 3, 2, 1, 0 }, avg.x);
+            CollectionAssert.AreEqual(new double[] { 0, 1, 4, 9 }, avg.y);
             CollectionAssert.AreEqual(new double[4], stdev.x);
             CollectionAssert.AreEqual(new double[4], stdev.y);
 
