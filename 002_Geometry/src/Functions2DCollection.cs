@@ -129,8 +129,8 @@ namespace Geometry {
                 avg2.x[ipt] = avg2.x[ipt] / count[ipt];
                 avg2.y[ipt] = avg2.y[ipt] / count[ipt];
                 // Change the standard deviation to be the sample standard deviation instead of
-                // the population standard deviation.
-                double correction = count[ipt] / (count[ipt] - 1);
+                // the population standard deviation. A single match has no spread to correct.
+                double correction = count[ipt] > 1 ? count[ipt] / (count[ipt] - 1) : 1;
                 // The variance is E[v²] - mean². Abs guards against small negative results from
                 // rounding before the square root is taken.
                 stdev2.x[ipt] = Math.Sqrt(correction * Math.Abs(stdev2.x[ipt] / count[ipt] - avg2.x[ipt] * avg2.x[ipt]));
@@ -141,8 +141,8 @@ namespace Geometry {
                 avg = new Function2D(averageCount);
                 stdev = new Function2D(averageCount);
                 // A selection sort by mean x, over points that had matches. Setting count to 0
-                // removes a picked point. Because the outer loop runs averageCount times, any
-                // unmatched point leaves index at -1.
+                // removes a picked point. Once only unmatched points are left, index stays at -1
+                // and the sort stops; their slots keep 0.
                 for (int i = 0; i < averageCount; i++) {
                     double min = 0;
                     int index = -1;
@@ -153,6 +153,8 @@ namespace Geometry {
                                 min = avg2.x[j];
                             }
                         }
+                    if (index == -1)
+                        break;
                     avg.Add(avg2.x[index], avg2.y[index]);
                     stdev.Add(stdev2.x[index], stdev2.y[index]);
                     count[index] = 0;

@@ -34,14 +34,7 @@ namespace Geometry.NUnit {
             }
             int[] wrongInxs = { -100, -1, 100, 1000 };
             for (int j = 0; j < wrongInxs.Length; j++) {
-                // The test passes whether or not an exception is thrown, because nothing asserts
-                // that the catch block runs.
-                try {
-                    Function2D f = coll[wrongInxs[j]];
-                }
-                catch (IndexOutOfRangeException e) {
-                    Console.WriteLine(e.ToString());
-                }
+                Assert.Throws<IndexOutOfRangeException>(() => { Function2D f = coll[wrongInxs[j]]; });
             }
         }
 
@@ -76,6 +69,22 @@ namespace Geometry.NUnit {
             coll.PerformAverage(ref avg, ref stdev, true);
             CollectionAssert.AreEqual(new double[] { 0, 1, 2, 3 }, avg.x);
             CollectionAssert.AreEqual(new double[] { 9, 4, 1, 0 }, avg.y);
+        }
+
+        /// <summary>
+        /// A single curve has no matches, yet its sorted average still comes back; with two curves
+        /// each reference point has one match, whose deviation is 0.
+        /// </summary>
+        [Test]
+        public void PerformAverage_FewCurves() {
+            Functions2DCollection coll = new Functions2DCollection();
+            coll.Add(Test_Function2DAlignment.Curve(0, 0, 1, 1, 2, 4));
+            Function2D avg = null, stdev = null;
+            Assert.AreEqual(0, coll.PerformAverage(ref avg, ref stdev, true));
+            coll.Add(Test_Function2DAlignment.Curve(0, 0, 1, 1, 2, 4));
+            coll.PerformAverage(0, ref avg, ref stdev, false);
+            CollectionAssert.AreEqual(new double[3], stdev.x);
+            CollectionAssert.AreEqual(new double[3], stdev.y);
         }
     }
 }
