@@ -191,9 +191,17 @@ namespace Geometry
 			var dataIndex = 1;
 			var resampleStep = 0.0;
 			if (useTime) {
-				resampleStep = (points[points.Length - 1].T - points[0].T) / (n - 1);	
+				// Like the path length, the time counts only within strokes, not the gaps between them.
+				for (var i = 1; i < points.Length; i++)
+					if (points[i].StrokeID == points[i - 1].StrokeID)
+						resampleStep += points[i].T - points[i - 1].T;
+				resampleStep /= n - 1;
 			} else {
 				resampleStep = (PointSet.PathLength (points)) / (n - 1);
+			}
+			// Nothing to share out: every sample is the first point, as for a single point.
+			if (resampleStep == 0) {
+				return Resample(new Point[] { points[0] }, n);
 			}
 			var partialLength = 0.0;
 			for (var i = 1; i < points.Length; i++)	{

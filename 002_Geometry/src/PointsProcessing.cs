@@ -182,6 +182,15 @@ namespace Geometry {
 			double TotalLength = GetLength(points);
 			double SegLength = TotalLength / numSegments;
 			Point[] newPoints = new Point[numSegments+1];
+			// A stroke that never moves has no length to share out: every point stays at the start,
+			// and the time is spread evenly.
+			if (TotalLength == 0) {
+				for (int k=0; k<=numSegments; k++) {
+					newPoints[k] = points[0].Clone();
+					newPoints[k].T = points[0].T + k*GetTime(points)/numSegments;
+				}
+				return newPoints;
+			}
 			// Build the first point.
 			int j = 0;
 			newPoints[j++] = points[0].Clone();				

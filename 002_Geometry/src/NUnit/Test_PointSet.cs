@@ -511,6 +511,16 @@ namespace Geometry.NUnit
 				for ( int j = 1; j < resampled.Length; j++ ) Assert.LessOrEqual ( resampled[j-1].T, resampled[j].T );
 			}
 
+			// A repeated point has neither length nor time to share out, so every sample is that point.
+			Point[] still = { new Point(1,2,3,5,1), new Point(1,2,3,5,1) };
+			foreach ( Point p in PointSet.Resample ( still, 5 ) ) Assert.AreEqual ( 2, p.Y );
+			foreach ( Point p in PointSet.Resample ( still, 5, true ) ) Assert.AreEqual ( 2, p.Y );
+
+			// Over time, the pen-up gap between two strokes holds no samples: every slot is filled.
+			Point[] strokes = { new Point(0,0,0,0,1), new Point(4,0,0,4,1), new Point(10,0,0,100,2), new Point(14,0,0,104,2) };
+			Point[] timed = PointSet.Resample ( strokes, 5, true );
+			Assert.AreEqual ( new double[] { 0, 2, 4, 12, 14 }, Array.ConvertAll ( timed, p => p.X ) );
+
 
 
 			Assert.AreEqual ( 100, set.Length );

@@ -292,6 +292,10 @@ namespace Geometry.NUnit
         Assert.AreEqual(times[i], samples[i].T, 1e-12);
       // The terms of indices 2 to 8 are 0, 0, 1/6, 2/3, 2/3, 0, 0, and their mean is taken.
       Assert.AreEqual(1.5 / 7, PointsProcessing.GetAcceleration(ova), 1e-12);
+      // A pen that stays in place neither moves nor speeds up.
+      for (int i = 0; i < times.Length; i++)
+        ova[i] = new Point(1, 2, 3, times[i]);
+      Assert.AreEqual(0, PointsProcessing.GetAcceleration(ova));
     }
   }
 }
