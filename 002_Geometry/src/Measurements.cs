@@ -28,6 +28,8 @@ namespace Geometry
 
 			//hope it is not NaN
 			t = (System.Math.Abs(dist2) < 1e-6) ? 0 : sProduct / dist2;
+			// past either end the nearest point of the segment is that end
+			t = System.Math.Max(0, System.Math.Min(1, t));
 
 			//compute projection of a on line segment
 			Point x = t * (d.EndPoint - d.StartPoint) + d.StartPoint;

@@ -56,10 +56,10 @@ namespace Geometry.NUnit
       p = new Point(0.5f, 10);
       Assert.AreEqual(10, Measurements.EuclideanDistance(p, l3_3));
 
-      // A very short segment must still give the perpendicular distance without losing precision.
+      // The projection falls past the end of a very short segment, so the distance is to that end.
       LineSegment l3_4 = new LineSegment(new Point(0, 0), new Point(0.001f, 0));
       p = new Point(0.5f, 10);
-      Assert.AreEqual(10, Measurements.EuclideanDistance(p, l3_4));
+      Assert.AreEqual(Math.Sqrt(0.499 * 0.499 + 100), Measurements.EuclideanDistance(p, l3_4), 0.001);
     }
   }
 }

@@ -95,11 +95,11 @@ namespace Geometry.NUnit
 			Assert.AreEqual ( 10, Measurements.EuclideanDistance ( b , a ) );
 
 
-			// The point's projection falls past the end of this very short segment, yet the
-			// expected result is still its height of 10 above the line through it.
+			// The point's projection falls past the end of this very short segment, so the
+			// distance is to that end, a little over its height of 10.
 			a = new LineSegment(new Point(0,0),new Point(0.001f,0));
 			b = new Point(0.5,10);
-			Assert.AreEqual ( 10, Measurements.EuclideanDistance ( b , a ) );
+			Assert.AreEqual ( Math.Sqrt(0.499*0.499+100), Measurements.EuclideanDistance ( b , a ), 0.001 );
 
 		}
 
