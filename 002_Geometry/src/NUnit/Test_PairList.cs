@@ -21,19 +21,11 @@ namespace Geometry.NUnit
     {
       PairList P = new PairList(20, 30);
       Assert.AreEqual(0, P.Count);
-      // Only indices 0 and 1 fall outside an empty list too, so every one of these lookups throws;
-      // the test only prints each exception and asserts nothing.
+      // Indices 0 and up fall outside an empty list too, so every one of these lookups throws.
       int[] negativeInputs = { -2, -1, 0, 1, 2 };
       for (int k = 0; k < negativeInputs.Length; k++)
       {
-        try
-        {
-          Pair p = P[negativeInputs[k]];
-        }
-        catch (Exception e)
-        {
-          Console.WriteLine(e.ToString());
-        }
+        Assert.Throws<IndexOutOfRangeException>(() => { Pair p = P[negativeInputs[k]]; });
       }
     }
 
@@ -92,24 +84,9 @@ namespace Geometry.NUnit
       // Index 60 occurs in one pair only, so the first and last lookups agree.
       Assert.AreEqual(60, P.GetFirstPairFor_1stIndex(60).j);
       Assert.AreEqual(60, P.GetLastPairFor_1stIndex(60).j);
-      // No pair has first index 1000 or 2000, so both lookups throw and the assertions inside are
-      // never reached.
-      try
-      {
-        Assert.AreEqual(10, P.GetFirstPairFor_1stIndex(1000).j);
-      }
-      catch (Exception e)
-      {
-        Console.WriteLine(e.ToString());
-      }
-      try
-      {
-        Assert.AreEqual(10, P.GetLastPairFor_1stIndex(2000).j);
-      }
-      catch (Exception e)
-      {
-        Console.WriteLine(e.ToString());
-      }
+      // No pair has first index 1000 or 2000, so both lookups throw.
+      Assert.Throws<IndexOutOfRangeException>(() => P.GetFirstPairFor_1stIndex(1000));
+      Assert.Throws<IndexOutOfRangeException>(() => P.GetLastPairFor_1stIndex(2000));
     }
   }
 }

@@ -180,7 +180,7 @@ namespace Geometry.NUnit
 				{
 
 					// From index i to j there are j - i steps of root 14 each.
-					Assert.AreEqual ( Math.Sqrt(14)*(j-i), PointSet.PathLength ( set, i, j ) );
+					Assert.AreEqual ( Math.Sqrt(14)*(j-i), PointSet.PathLength ( set, i, j ), 0.00001 );
 				}
 			}
 			
@@ -479,6 +479,7 @@ namespace Geometry.NUnit
 			for ( int i = 0; i < mirroredSet.Length; i++ )
 			{
 				
+				Assert.AreEqual ( i, mirroredSet[i].X, 0.00001 );
 				Assert.AreEqual (2*i, mirroredSet[i].Y, 0.00001 );
 				Assert.AreEqual ( 3*i, mirroredSet[i].Z, 0.00001  );
 				Assert.AreEqual ( 10*i, mirroredSet[i].T );
