@@ -93,24 +93,24 @@ namespace Geometry
 		}
 
 		/// <summary>
-		/// Despite their names, minComponent holds the largest coordinate on any axis and
-		/// maxComponent the smallest, so one common factor is used for all axes and proportions are
-		/// kept. Example: X in [0,4], Y in [1,2] gives offset 0, scale 1/4.
+		/// maxComponent is the largest coordinate on any axis and minComponent the smallest, so one
+		/// common factor is used for all axes and proportions are kept. Example: X in [0,4], Y in
+		/// [1,2] gives offset 0, scale 1/4.
 		/// </summary>
 		public static Point[] Scale(Point[] points) {
 			var max = Max(points);
-			var minComponent = Math.Max(max.X, Math.Max(max.Y, max.Z));
+			var maxComponent = Math.Max(max.X, Math.Max(max.Y, max.Z));
 			var min = Min(points);
-			var maxComponent = Math.Min(min.X, Math.Min(min.Y, min.Z));
-			var value = new Point (maxComponent, maxComponent, maxComponent);
-			var scale = 1.0 / (minComponent - maxComponent);
+			var minComponent = Math.Min(min.X, Math.Min(min.Y, min.Z));
+			var offset = new Point (minComponent, minComponent, minComponent);
+			var scale = 1.0 / (maxComponent - minComponent);
 			var normalized = new Point[points.Length];
 			// A single point or all-equal coordinates give an infinite scale; the points are then
 			// copied unchanged.
 			if (!double.IsInfinity(scale) &&
 				Math.Abs(scale) > 1e-10) {
 				for (int i = 0; i < points.Length; i++) {
-					normalized [i] = scale * (points [i] - value);
+					normalized [i] = scale * (points [i] - offset);
 				}
 			} else {
 				for (int i = 0; i < points.Length; i++) {
