@@ -57,9 +57,8 @@ namespace Geometry
         for (int j = 1; j < n; j++)
         {
           double C = CostToAlign(f, i, g, j);
-          double MIN = double.MaxValue;
           Direction bestMove = Direction.NORTH_WEST;
-          MIN = cost[i - 1, j - 1] + C;
+          double MIN = cost[i - 1, j - 1] + C;
           double move = cost[i, j - 1] + C;
           if (MIN > move)
           {

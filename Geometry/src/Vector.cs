@@ -72,7 +72,7 @@ namespace Geometry
 					string.Format("scalar is less than 10e-6 [{0}]", scalar) 
 				);
 			}
-			return new Vector(new Point(v.Values / scalar));
+			return new Vector(v.Values / scalar);
 		}
 
 		public static double DotProduct(Vector v, Vector u) {
