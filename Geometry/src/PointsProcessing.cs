@@ -19,8 +19,7 @@ namespace Geometry {
 			Point res = new Point(0, 0, 0);
 			for (int i = 0; i < points.Length; i++)
 				res += points[i];
-			// Dividing the summed point averages every component, including T, so the result's
-			// time is the mean time.
+			// Point arithmetic keeps the left operand's T, so the result's T stays 0.
 			res /= points.Length;
 			return res;
 		}
